@@ -35,6 +35,7 @@ namespace TenkyTrainer2
             // 元のVBのKeyPress/TextChangedをイベントにセットする
             txtInput.KeyPress += TxtInput_KeyPress;
             txtInput.TextChanged += TxtInput_TextChanged;
+            txtInput.KeyDown += TxtInput_KeyDown;
 
             // イベント配線（キー操作）
             KeyDown += SurvivalForm_KeyDown;

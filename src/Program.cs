@@ -1,0 +1,19 @@
+using System;
+using System.Windows.Forms;
+
+namespace TenkyTrainer2
+{
+    internal static class Program
+    {
+        /// <summary>
+        /// アプリケーションのメイン エントリ ポイントです。
+        /// </summary>
+        [STAThread]
+        private static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new ModeSelectForm());
+        }
+    }
+}
