@@ -407,8 +407,8 @@ namespace TenkyTrainer2
             if (e.KeyCode == Keys.C)
             {
                 // txtReport visibility decides whether C closes the ranking or opens it.
-                if (txtReport.Visible) { ResetToTop(); btnFinish.Text = "順位表示 'C'"; }
-                else { ShowRankingInReport(); btnFinish.Text = "閉じる 'C'"; }
+                if (txtReport.Visible) { ResetToTop(); btnShowRanking.Text = "順位表示 'C'"; }
+                else { ShowRankingInReport(); btnShowRanking.Text = "閉じる 'C'"; }
                 e.Handled = true;
                 return;
             }

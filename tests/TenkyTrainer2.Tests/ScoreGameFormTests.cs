@@ -57,5 +57,20 @@ namespace TenkyTrainer2.Tests
             Assert.Equal("残念ながらランク外です", PlayToTheEnd(form, "Tanaka"));
             Assert.All(ScoreBoard.Load().NumberOnly, e => Assert.Equal("Best", e.Name));
         }
+
+        [Fact]
+        public void COpensTheRankingAndOneClickOnTheRankingButtonClosesIt()
+        {
+            var form = Open<ScoreGameForm>();
+            var button = Find<Button>(form, "btnShowRanking");
+            Press(form, Keys.C);
+            Assert.True(Find<TextBox>(form, "txtReport").Visible);
+            Assert.Equal("閉じる 'C'", button.Text);
+
+            button.PerformClick();
+
+            Assert.False(Find<TextBox>(form, "txtReport").Visible);
+            Assert.Equal("順位表示 'C'", button.Text);
+        }
     }
 }
