@@ -131,6 +131,8 @@ namespace TenkyTrainer2
             // The accept button is cleared so Enter in the input box does not restart the game.
             try { this.AcceptButton = null; } catch { }
             btnShowRanking.Visible = false;
+            // A game started while the ranking is shown must not run under it.
+            txtReport.Visible = false;
             ShowCurrentQuestion();
         }
 
@@ -164,6 +166,11 @@ namespace TenkyTrainer2
                 e.Handled = true;
                 return;
             }
+
+            // B, R and C act through the form's KeyDown. Their key press still arrives, even while
+            // a confirmation dialog is open, and is refused without counting as a mistake.
+            char upper = char.ToUpper(e.KeyChar);
+            if (upper == 'B' || upper == 'R' || upper == 'C') { e.Handled = true; return; }
 
             // 現在の入力予測
             string current = txtInput.Text ?? "";
@@ -460,6 +467,8 @@ namespace TenkyTrainer2
             {
                 components.Dispose();
             }
+            // The clock's timer is not in components; a form closed mid-game stops it here.
+            if (disposing) uiTimer.Dispose();
             base.Dispose(disposing);
         }
 

@@ -18,6 +18,8 @@ namespace TenkyTrainer2
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null)) { components.Dispose(); }
+            // The clock's timer is not in components; a form closed mid-run stops it here.
+            if (disposing) uiTimer.Dispose();
             base.Dispose(disposing);
         }
 

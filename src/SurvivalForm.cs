@@ -93,6 +93,8 @@ namespace TenkyTrainer2
         {
             StartGame();
             btnFinish.Visible = false;
+            // A run started while the ranking is shown must not go on under it.
+            txtReport.Visible = false;
         }
 
         // ゲーム開始
@@ -169,7 +171,15 @@ namespace TenkyTrainer2
         // テキスト変更（VB6: TxtNumber_Change）
         private void TxtInput_TextChanged(object sender, EventArgs e)
         {
-            ToHalfWidthDigits(txtInput.Text ?? "");
+            // Full-width digits and signs from the input method are written back as half-width;
+            // that write raises this event again with the converted text.
+            string halfWidth = ToHalfWidthDigits(txtInput.Text ?? "");
+            if (halfWidth != txtInput.Text)
+            {
+                txtInput.Text = halfWidth;
+                txtInput.SelectionStart = txtInput.TextLength;
+                return;
+            }
             // ★日本語入力などで状態を戻した直後の変更は無視
             if (ignoreTextChanged)
             {

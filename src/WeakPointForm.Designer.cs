@@ -197,7 +197,7 @@ namespace TenkyTrainer2
             // 
             // btnRetry
             // 
-            this.btnRetry.Location = new System.Drawing.Point(140, 500);
+            this.btnRetry.Location = new System.Drawing.Point(160, 412);
             this.btnRetry.Name = "btnRetry";
             this.btnRetry.Size = new System.Drawing.Size(100, 28);
             this.btnRetry.TabIndex = 0;

@@ -135,6 +135,8 @@ namespace TenkyTrainer2
 
         private void cmdStart_Click(object sender, EventArgs e)
         {
+            // Started from the results screen too, so the report gives way to the input box.
+            ResetToTop();
             StartSession(false);
         }
 
@@ -220,6 +222,15 @@ namespace TenkyTrainer2
                 if (char.ToUpper(e.KeyChar) == 'F')
                     return;
 
+                e.Handled = true;
+                return;
+            }
+
+            // B, C, F and R act through the form's KeyDown and are never answer input. Their key
+            // press still arrives, even while a confirmation dialog is open, and is not a miss.
+            char upper = char.ToUpper(e.KeyChar);
+            if (upper == 'B' || upper == 'C' || upper == 'F' || upper == 'R')
+            {
                 e.Handled = true;
                 return;
             }

@@ -27,6 +27,10 @@ namespace TenkyTrainer2.Tests
             Assert.StartsWith("1位ランクイン！", dialog);
             Assert.Equal("Tanaka", ScoreBoard.Load().NumberOnly.Single().Name);
             Assert.Contains("Tanaka", Find<TextBox>(form, "txtReport").Text);
+
+            // S on the ranking starts the next game in view.
+            Press(form, Keys.S);
+            Assert.False(Find<TextBox>(form, "txtReport").Visible);
         }
 
         [Fact]

@@ -25,6 +25,19 @@ namespace TenkyTrainer2.Tests
         }
 
         [Fact]
+        public void AProblemEnteredInFullWidthDigitsIsAnswered()
+        {
+            var form = Open<SurvivalForm>();
+            Press(form, Keys.S);
+            var box = Find<TextBox>(form, "txtInput");
+
+            box.Text = new string(Problem(form).Select(c => (char)(c - '0' + '０')).ToArray());
+
+            Assert.StartsWith("問題 2/50\r\n", Find<Label>(form, "lblQuestion").Text);
+            Assert.Equal("", box.Text);
+        }
+
+        [Fact]
         public void AMissOnTheFirstProblemIsOutOfRankAndTheRankingListsBothTables()
         {
             var board = new ScoreBoard();
@@ -49,6 +62,10 @@ namespace TenkyTrainer2.Tests
             Assert.True(report.Visible);
             Assert.Matches(@"サバイバル \(数字のみ\) =+\r?\n1\. +Sato +4問 +30秒", report.Text);
             Assert.Matches(@"サバイバル \(四則演算つき\) =+\r?\n1\. +Ito +3問 +25秒", report.Text);
+
+            // S on the ranking starts the next run in view.
+            Press(form, Keys.S);
+            Assert.False(report.Visible);
         }
     }
 }

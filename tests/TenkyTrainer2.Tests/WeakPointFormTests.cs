@@ -36,6 +36,24 @@ namespace TenkyTrainer2.Tests
             Assert.True(report.Visible);
         }
 
+        [Fact]
+        public void SOnTheReportStartsASessionThatTakesAnswers()
+        {
+            var form = Open<WeakPointForm>();
+            var report = Find<TextBox>(form, "txtReport");
+            Find<ComboBox>(form, "cmbQ").SelectedIndex = 1; // 2 問
+            Press(form, Keys.S);
+            Type(form, Problem(form));
+            Type(form, Problem(form));
+            Assert.True(report.Visible);
+
+            Press(form, Keys.S);
+
+            Assert.False(report.Visible);
+            Type(form, Problem(form));
+            Assert.StartsWith("問題 2/2\r\n", Find<Label>(form, "lblQuestion").Text);
+        }
+
         // The lines under the heading that contains the given words, up to the next blank line.
         private static string Section(string report, string heading)
         {
