@@ -113,10 +113,10 @@ namespace TenkyTrainer2
 
         private void StartGame()
         {
-            int start = 10;
-            int count = 10;
+            int questionCount = 10;
+            int digits = 10;
             bool withArith = optArithmetic.Checked;
-            var sess = new ProblemSession(start, count, withArith);
+            var sess = new ProblemSession(questionCount, digits, withArith);
             problems = sess.Problems.ToList();
             nowIndex = 0;
             totalScore = 0;
@@ -323,12 +323,12 @@ namespace TenkyTrainer2
         {
             var sb = new StringBuilder();
             sb.AppendLine("========= 上位10 (数字のみ) =========");
-            var a = scoreBoard.NumberOnly;
-            if (a.Count == 0) sb.AppendLine("なし"); else
+            var numberOnly = scoreBoard.NumberOnly;
+            if (numberOnly.Count == 0) sb.AppendLine("なし"); else
             {
-                for (int i = 0; i < a.Count; i++)
+                for (int i = 0; i < numberOnly.Count; i++)
                 {
-                    var e = a[i];
+                    var e = numberOnly[i];
                     string rank = PadRightDisplay($"{i + 1}.", 3);
                     string name = PadRightDisplay(e.Name, 21);
                     string scoreS = e.Score.ToString("F2").PadLeft(7);
@@ -339,12 +339,12 @@ namespace TenkyTrainer2
             }
             sb.AppendLine();
             sb.AppendLine("========= 上位10 (四則演算つき) =========");
-            var b = scoreBoard.Arithmetic;
-            if (b.Count == 0) sb.AppendLine("なし"); else
+            var arithmetic = scoreBoard.Arithmetic;
+            if (arithmetic.Count == 0) sb.AppendLine("なし"); else
             {
-                for (int i = 0; i < b.Count; i++)
+                for (int i = 0; i < arithmetic.Count; i++)
                 {
-                    var e = b[i];
+                    var e = arithmetic[i];
                     string rank = PadRightDisplay($"{i + 1}.", 3);
                     string name = PadRightDisplay(e.Name, 21);
                     string scoreS = e.Score.ToString("F2").PadLeft(7);
@@ -392,8 +392,7 @@ namespace TenkyTrainer2
 
         private void BtnBack_Click(object sender, EventArgs e)
         {
-            var mode = new ModeSelectForm();
-            mode.Show();
+            new ModeSelectForm().Show();
             this.Close();
         }
 
