@@ -79,10 +79,9 @@ namespace TenkyTrainer2
         {
             int qCount = Convert.ToInt32(cmbQ.SelectedItem);
             int digit = Convert.ToInt32(cmbDigit.SelectedItem);
-            // true means problems with arithmetic signs.
-            bool mode = optArithmetic.Checked;
+            bool withArithmetic = optArithmetic.Checked;
 
-            session = new ProblemSession(qCount, digit, mode);
+            session = new ProblemSession(qCount, digit, withArithmetic);
             ShowQuestion();
 
             txtInput.Enabled = true;
@@ -147,8 +146,7 @@ namespace TenkyTrainer2
             string problem = session.GetCurrentProblem();
             if (txtInput.Text.Trim() == problem)
             {
-                bool ok = session.MoveNext();
-                if (ok == false)
+                if (!session.MoveNext())
                 {
                     lblQuestion.Text = "すべての問題が完了しました！";
                     // Disabled at the end so no more typing reaches a finished session; Start or
