@@ -327,10 +327,10 @@ namespace TenkyTrainer2
             if (!IsSessionActive()) return;
 
             // 入力が問題文と「完全一致」したら出題完了とみなして判定へ
-            string curText = problems[nowIndex] ?? "";
+            string correctText = problems[nowIndex] ?? "";
             // Completion fires on an exact match, so no Enter is needed. Assigning "" elsewhere
             // does not trigger it unless an answer is empty.
-            if ((txtInput.Text ?? "") == curText)
+            if ((txtInput.Text ?? "") == correctText)
             {
                 CheckAnswerOrFinish();
             }
