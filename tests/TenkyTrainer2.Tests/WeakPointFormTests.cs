@@ -34,21 +34,9 @@ namespace TenkyTrainer2.Tests
 
             Assert.Equal("復習する問題がありません。", Answer(() => Press(form, Keys.F)));
             Assert.True(report.Visible);
-        }
 
-        [Fact]
-        public void SOnTheReportStartsASessionThatTakesAnswers()
-        {
-            var form = Open<WeakPointForm>();
-            var report = Find<TextBox>(form, "txtReport");
-            Find<ComboBox>(form, "cmbQ").SelectedIndex = 1; // 2 問
+            // S on the report starts the next session in view, and it takes answers.
             Press(form, Keys.S);
-            Type(form, Problem(form));
-            Type(form, Problem(form));
-            Assert.True(report.Visible);
-
-            Press(form, Keys.S);
-
             Assert.False(report.Visible);
             Type(form, Problem(form));
             Assert.StartsWith("問題 2/2\r\n", Find<Label>(form, "lblQuestion").Text);
